@@ -23,6 +23,7 @@ public class DataSC : MonoBehaviour
 	void Awake()
 	{
 		Ins = this;
+		CloudConnectorCore.responseCallback += ParseData;
 	}
 
 	public static void responseTimeOut()
