@@ -89,6 +89,7 @@ public class StageTests : SceneTest
 		Assert.Equal("ring_Witch_1", bases.RingImg.sprite.name);
 		Assert.Equal(LevelManager.Ins.heroDataList[1][2], LevelManager.Ins.spellTime);
 		Assert.Equal(4, EnemyPool.Ins.enemyList[2].hitpoints);
+		Assert.Equal(0, EnemyPool.Ins.enemyList[4].hitpoints);
 		Assert.NotEqual(faceUp, CardsManager.Ins.cCard.faceUp);
 		Engine.Frame();
 		Assert.False(BackgroundMngr.Ins.fadePanel.gameObject.activeSelf);
