@@ -86,14 +86,12 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Color
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
 	}
 
 	public class Sprite : Object { }
@@ -171,7 +169,7 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			string path = url.Replace("jar:file://", "").Replace("!/assets/", "/StreamingAssets/").Replace("file://", "");
+			string path = url.Replace("jar:file://", "").Replace("!/assets/", "/StreamingAssets/");
 			if (File.Exists(path)) {
 				text = File.ReadAllText(path);
 			} else {
