@@ -109,7 +109,10 @@ public static class Scene
 		BaseManager bases = Manager<BaseManager>();
 		bases.vertexPosList = Many(5, b => {
 			VertexPositions v = Manager<VertexPositions>();
-			v.positions = Many(b + 3, i => new Vector3((float)Math.Round(2 * Math.Sin(2 * Math.PI * i / (b + 3)), 2), (float)Math.Round(2 * Math.Cos(2 * Math.PI * i / (b + 3)), 2), 0));
+			v.positions = Many(b + 3, i => {
+				double angle = 2 * Math.PI * i / (b + 3);
+				return new Vector3((float)Math.Round(2 * Math.Sin(angle), 2), (float)Math.Round(2 * Math.Cos(angle), 2), 0);
+			});
 			return v;
 		});
 		bases.vertexButtonList = Many(8, i => Obj("vertex_button_" + i, false));
