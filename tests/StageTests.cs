@@ -86,7 +86,7 @@ public class StageTests : SceneTest
 
 		BackgroundMngr.Ins.levelFadeOut();
 		Assert.Equal(new[] { false, true, false, false }, BackgroundMngr.Ins.backgroundList.Select(b => b.activeSelf));
-		Assert.Equal("ring_Witch_1", bases.RingImg.sprite.name);
+		Assert.Equal("ring_Witch_2", bases.RingImg.sprite.name);
 		Assert.Equal(LevelManager.Ins.heroDataList[1][2], LevelManager.Ins.spellTime);
 		Assert.Equal(4, EnemyPool.Ins.enemyList[2].hitpoints);
 		Assert.Equal(0, EnemyPool.Ins.enemyList[4].hitpoints);
@@ -100,12 +100,13 @@ public class StageTests : SceneTest
 	[Fact]
 	public void ABaseJumpSkipsTheUpgradesMenu()
 	{
-		PlayAndGrowTheBase();
+		Play(1);
 		SpellBaseJump.Ins.baseJumpActivated = true;
 		BackgroundMngr.Ins.nextLevel();
 		Engine.Frame();
 		Assert.False(UpgradesMngr.Ins.upgradesMenu.activeSelf);
 		Assert.True(BackgroundMngr.Ins.backgroundList[1].activeSelf);
+		Assert.Equal("ring_Witch_1", bases.RingImg.sprite.name);
 	}
 
 	[Fact]

@@ -66,7 +66,7 @@ public class BackgroundMngr : MonoBehaviour
 
 		activateBackground ();
 
-		BaseManager.Ins.setUpRingImage (Game.c_Base - 1 - 1); 
+		BaseManager.Ins.setUpRingImage (Game.c_Base - 1); 
 
 		fadePanel.DOFade (0.0f, fadeTime).OnComplete(levelLoadEnd);
 
