@@ -83,7 +83,6 @@ public class DataSC : MonoBehaviour
 
 			Defence_M.Ins.tapsToFill = res [0].Defense_Taps;
 
-			string result = "<color=yellow>"+res.Length+" objects retrieved from the cloud and parsed:</color>";
 			for(int i = 0; i < res.Length; i++)
 			{
 				List<int> _hero = new List<int>();
@@ -91,7 +90,6 @@ public class DataSC : MonoBehaviour
 				_hero.Add (res[i].Lines);
 				_hero.Add (res[i].Time);
 
-				result += "\nBase: "+res[i].Base+"\nLines: "+res[i].Lines+"\nTime: "+res[i].Time+"\n";
 				heroDataList.Add(_hero);
 			}
 
@@ -106,7 +104,6 @@ public class DataSC : MonoBehaviour
 
 			EnemyData[] res = GSFUJsonHelper.JsonArray<EnemyData>(jsonData[0]);
 
-			string resultEnemies = "<color=yellow>"+res.Length+" objects retrieved from the cloud and parsed:</color>";
 			for(int i = 0; i < res.Length; i++)
 			{
 				List<int> _enemy = new List<int>();
@@ -114,7 +111,6 @@ public class DataSC : MonoBehaviour
 				_enemy.Add (res[i].Score);
 				_enemy.Add (res[i].Gold);
 
-				resultEnemies += "\nLife: "+res[i].Hitpoints+"\nScore: "+res[i].Score+"\nGold: "+res[i].Gold+"\n";
 				enemyDataList.Add(_enemy);
 			}
 
@@ -124,7 +120,7 @@ public class DataSC : MonoBehaviour
 
 		}
 
-		if (query == CloudConnectorCore.QueryType.getTable && string.Compare (objTypeNames [0], "General") == 0) {
+		if (query == CloudConnectorCore.QueryType.getTable && string.Compare (objTypeNames [0], generalSheetName) == 0) {
 
 			GeneralDataStruct[] res = GSFUJsonHelper.JsonArray<GeneralDataStruct>(jsonData[0]);
 
