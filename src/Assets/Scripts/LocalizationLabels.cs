@@ -80,28 +80,28 @@ public class LocalizationLabels : MonoBehaviour {
 	}
 
 	public void setLabelFont() {
-		for (int i1 = 0; i1 < labelListA.Count; i1++) {
-			labelListA[i1].font = null;
-			labelListA[i1].font = PixelAzureFont;
-			labelListA[i1].fontSharedMaterial = PixelAzureMat;
+		for (int i = 0; i < labelListA.Count; i++) {
+			labelListA[i].font = null;
+			labelListA[i].font = PixelAzureFont;
+			labelListA[i].fontSharedMaterial = PixelAzureMat;
 		}
-		for (int i2 = 0; i2 < labelListB.Count; i2++) {
-			labelListB[i2].font = null;
-			labelListB[i2].font = halfBoldPixelFont;
-			labelListB[i2].fontSharedMaterial = halfBoldPixelMat;
+		for (int i = 0; i < labelListB.Count; i++) {
+			labelListB[i].font = null;
+			labelListB[i].font = halfBoldPixelFont;
+			labelListB[i].fontSharedMaterial = halfBoldPixelMat;
 		}
 	}
 
 	public void setLabelFontChinese() {
-		for (int i1 = 0; i1 < labelListA.Count; i1++) {
-			labelListA[i1].font = null;
-			labelListA[i1].font = chineseFont;
-			labelListA[i1].fontSharedMaterial = chineseMat;
+		for (int i = 0; i < labelListA.Count; i++) {
+			labelListA[i].font = null;
+			labelListA[i].font = chineseFont;
+			labelListA[i].fontSharedMaterial = chineseMat;
 		}
-		for (int i2 = 0; i2 < labelListB.Count; i2++) {
-			labelListB[i2].font = null;
-			labelListB[i2].font = chineseFont;
-			labelListB[i2].fontSharedMaterial = chineseMat;
+		for (int i = 0; i < labelListB.Count; i++) {
+			labelListB[i].font = null;
+			labelListB[i].font = chineseFont;
+			labelListB[i].fontSharedMaterial = chineseMat;
 		}
 	}
 

@@ -28,8 +28,7 @@ public class LocalizationManager : MonoBehaviour {
 			Debug.LogError("Can't read");
 		}
 
-		filePath = _www.text;
-		parseData(filePath);
+		parseData(_www.text);
 
 		isReady = true;
 		LocalizationLabels.Ins.setLabelsText();
@@ -42,8 +41,7 @@ public class LocalizationManager : MonoBehaviour {
 	}
 
 	public void parseData(string _data) {
-		string dataAsJson = _data;
-		LocalizationData loadedData = JsonUtility.FromJson<LocalizationData>(dataAsJson);
+		LocalizationData loadedData = JsonUtility.FromJson<LocalizationData>(_data);
 
 		for (int i = 0; i < loadedData.items.Length; i++) {
 			localizedText.Add(loadedData.items[i].key, loadedData.items[i].value);
