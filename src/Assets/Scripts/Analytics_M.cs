@@ -9,7 +9,7 @@ public class Analytics_M : MonoBehaviour {
 	public static string KEY_STAGE_3_CLEAR = "Stage3Clear";
 	public static string KEY_STAGE_4_CLEAR = "Stage4Clear";
 	public static string KEY_STORY_SELECT = "StorySelect";
-	public static string KEY_UNLOCJABLES_SELECT = "UnlockablesSelect";
+	public static string KEY_UNLOCKABLES_SELECT = "UnlockablesSelect";
 
 	// Use this for initialization
 	void Awake () {
@@ -39,7 +39,7 @@ public class Analytics_M : MonoBehaviour {
 	}
 
 	public void reportUnlockablesSelect(){
-		Analytics.CustomEvent(KEY_UNLOCJABLES_SELECT);
+		Analytics.CustomEvent(KEY_UNLOCKABLES_SELECT);
 	}
 
 }
