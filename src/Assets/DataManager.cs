@@ -79,16 +79,12 @@ public class DataManager : MonoBehaviour
 
 	public int getIntValue(string _key)
 	{
-		int targetVal = PlayerPrefs.GetInt (_key);
-
-		return targetVal;
+		return PlayerPrefs.GetInt (_key);
 	}
 
 	public string getString(string _key)
 	{
-		string targetVal = PlayerPrefs.GetString (_key);
-
-		return targetVal;
+		return PlayerPrefs.GetString (_key);
 	}
 
 	public bool haveHeroe()
